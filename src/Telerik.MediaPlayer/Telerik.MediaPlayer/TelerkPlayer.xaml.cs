@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
 using Telerik.Windows.Controls;
 
 namespace Telerik.MediaPlayer
@@ -90,6 +91,11 @@ namespace Telerik.MediaPlayer
             if (!string.IsNullOrEmpty(initUrl))
             {
                 player.Source = new Uri(initUrl);
+            }
+
+            if (!string.IsNullOrEmpty(imageSrc))
+            {
+                player.ImageSource = new BitmapImage(new Uri(imageSrc));
             }
 
             player.Title = Title;
